@@ -16,12 +16,11 @@ public class GameConfigs : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		PlayerPrefs.DeleteAll();
 		Invoke ("RequestAdmob",0.2f);
 		Invoke ("LoadMenu",0.5f);
 
 
-		// After DeleteAll this key is always absent, so every launch sets it to 1.
+		// Only the first launch sets it to 1.
 		if(!PlayerPrefs.HasKey("isFirstTimeLaunch"))
 		{
 			PlayerPrefs.SetInt("isFirstTimeLaunch",1);
@@ -51,7 +50,7 @@ public class GameConfigs : MonoBehaviour
 	public void ShowAd()
 	{
 		Debug.Log ("in  Show ad...");
-		// The first call after launch shows no ad; setting 2 below enables later ones.
+		// The first call of the first launch shows no ad; setting 2 below enables later ones.
 		if(PlayerPrefs.GetInt("isFirstTimeLaunch")!=1 && PlayerPrefs.GetInt("NoAdsBuy") != 1)
 		{
 			if(AdMobAndroid.isInterstitalReady())

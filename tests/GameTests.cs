@@ -4,7 +4,7 @@ using Prime31;
 using UnityEngine;
 using Xunit;
 
-// Each test plays the game as the start joins it: a fresh launch, then button presses and time.
+// Each test plays the game as the start joins it: a fresh install and launch, then button presses and time.
 public class GameTests
 {
 	const string NoAdsSku = "com.mermaid.attack.simulator.noads";
@@ -14,6 +14,7 @@ public class GameTests
 	{
 		Console.SetOut(output);
 		GoogleIAB.paidProducts.Clear();
+		PlayerPrefs.DeleteAll();
 	}
 
 	int Count(string text)
@@ -22,15 +23,16 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LaunchClearsPrefsAndOpensTheMenuWithNoAd()
+	public void LaunchOpensTheMenuWithNoAdAndKeepsProgress()
 	{
-		PlayerPrefs.SetInt("Old", 1);
 		Assert.Equal("Menu: MenuPage Lock2 Lock3 Lock4 Lock5", Program.Launch());
-		Assert.False(PlayerPrefs.HasKey("Old"));
 		PlayerLoop.Run(2f);
 		Assert.Equal(1, Count("AdMob interstitial requested"));
 		Assert.Equal(1, Count("in  Show ad..."));
 		Assert.Equal(0, Count("AdMob interstitial shown") + Count("Unity Ads: showing"));
+
+		PlayerPrefs.SetInt("TotalLevelsUnlocked", 3);
+		Assert.Equal("Menu: MenuPage Lock4 Lock5", Program.Launch());
 	}
 
 	[Fact]
