@@ -5,11 +5,11 @@ using Prime31;
 public class AndroidInApps : MonoBehaviour 
 { 
 
-    public static AndroidInApps obj ; 
+    public static AndroidInApps instance ; 
 
     void Start () { 
 
-        obj = this ; 
+        instance = this ; 
 
         //google play iabsetup 
 

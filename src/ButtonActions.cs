@@ -32,7 +32,7 @@ public class ButtonActions : MonoBehaviour {
 
     public void More( )
     {
-        GameConfigs.mee.ShowMoreGames();
+        GameConfigs.instance.ShowMoreGames();
         Debug.Log("more games") ;
     } 
 

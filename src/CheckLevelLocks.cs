@@ -59,6 +59,6 @@ public class CheckLevelLocks : MonoBehaviour {
 
     void DisplayAd()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.instance.ShowAd();
     }
 } 

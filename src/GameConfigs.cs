@@ -4,11 +4,11 @@ using Prime31;
 public class GameConfigs : MonoBehaviour
 {
 	public static bool LoadedNextScene=false;
-	public static GameConfigs mee=null ;
+	public static GameConfigs instance=null ;
 	void Awake()
 	{
 		DontDestroyOnLoad(this.gameObject);
-		mee = this;
+		instance = this;
 	}
 
 	bool needMenuAd=false;
