@@ -25,10 +25,10 @@ public class Loading : MonoBehaviour
 	void Update () {
 	}
 	
-	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	private void GuiTextureSizer(GUITexture guiTexture, float textureWidth, float textureHeight)
 	{
 		// Scales from the 1280x800 layout: 640 wide on a 1920-wide screen gives 960 pixels.
-		guitextureName.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+		guiTexture.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 	}
 	
 	private void UpdateLoader() {
