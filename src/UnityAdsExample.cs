@@ -10,14 +10,10 @@ public class UnityAdsExample : MonoBehaviour
 	
 	void Start ()
 	{
-		string gameId = null;
-		
-			gameId = androidGameId;
-		
 		// Initializes only when unsupported devices are excluded and no earlier scene already
 		// started the service.
 		if (Advertisement.isSupported && !Advertisement.isInitialized) {
-			Advertisement.Initialize (gameId, testMode);
+			Advertisement.Initialize (androidGameId, testMode);
 		}
 	}
 	
